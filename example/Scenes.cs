@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -10,12 +11,12 @@ public static class Scenes
     public static void Register()
     {
         Engine.AddScene(0, "Start", Start);
-        Engine.AddScene(1, "Birth", () => Frame(10));
-        Engine.AddScene(2, "Feeding", () => Frame(10));
-        Engine.AddScene(3, "Kids", () => Frame(15));
-        Engine.AddScene(4, "Tiles", () => Frame(10));
-        Engine.AddScene(5, "Pimples", () => Frame(10));
-        Engine.AddScene(6, "Tinder", () => Frame(15));
+        Engine.AddScene(1, "Birth", Birth);
+        Engine.AddScene(2, "Feeding", Feeding);
+        Engine.AddScene(3, "Kids", Kids);
+        Engine.AddScene(4, "Tiles", Tiles);
+        Engine.AddScene(5, "Pimples", Pimples);
+        Engine.AddScene(6, "Tinder", Tinder);
         Engine.AddScene(7, "Cups", () => Frame(15));
         Engine.AddScene(8, "Lecture", () => Frame(12));
         Engine.AddScene(9, "Wedding", () => Frame(15));
@@ -51,6 +52,166 @@ public static class Scenes
         Typed("Title", "From birth to the credits", 0.1f);
     }
 
+    static void Birth()
+    {
+        Frame(10);
+        Make("Birth").AddComponent<level10_birth>();
+        var mamica = Make("Mamica").AddComponent<mamicaManager10>();
+        Swing(mamica.gameObject);
+        Make("SwingTrigger").AddComponent<swingTriggerManager10>();
+        mamica.mamica = Many("MamicaFrame", 6);
+        mamica.babies = Many("Baby", 6);
+        foreach (var baby in mamica.babies)
+        {
+            baby.AddComponent<Animator>();
+        }
+        Make("BabyCry").AddComponent<AudioSource>();
+    }
+
+    static void Feeding()
+    {
+        Frame(10);
+        var mamica = Make("Mamica").AddComponent<mamicaManager>();
+        Swing(mamica.gameObject);
+        mamica.mamica = Many("MamicaFrame", 5);
+        mamica.baby = Make("Baby");
+        mamica.baby.AddComponent<Animator>();
+        mamica.baby4 = Make("Baby4");
+        Make("Audio").AddComponent<AudioSource>();
+    }
+
+    /// <summary>The marker sweeps between End1 and End2; a click with it within 0.5 of the Swing's centre hits.</summary>
+    static void Swing(GameObject mamica)
+    {
+        var swing = Make("Swing", 0, -3).AddComponent<SwingManager10>();
+        swing.swingTime = 1;
+        swing.clickableWidth = 0.5f;
+        swing.swing = swing.gameObject;
+        swing.clicker = Make("Clicker", 0, -3, 0, swing.gameObject);
+        swing.end1 = Make("End1", -3, -3);
+        swing.end2 = Make("End2", 3, -3);
+        swing.mamica = mamica;
+        swing.hitPanel = Make("HitPanel");
+    }
+
+    /// <summary>The kids walk from the middle of the room toward the traps near its corners; the stairs are bottom left.</summary>
+    static void Kids()
+    {
+        Frame(15);
+        var room = Make("Room", 0, 0, 0);
+        Polygon(room, true, -6, -4, 6, -4, 6, 4, -6, 4);
+        var kids = new[] { Make("Kid1", 1, 1, 0, room), Make("Kid2", -1, 1, 0, room), Make("Kid3", 1, -1, 0, room) };
+        foreach (var kid in kids)
+        {
+            kid.layer = 8;
+            kid.AddComponent<SpriteRenderer>();
+            kid.AddComponent<Animator>();
+            kid.AddComponent<CircleCollider2D>();
+            kid.AddComponent<DragKid>();
+        }
+        var level = Make("Level");
+        var move = level.AddComponent<moveKid>();
+        move.moveSpeed = 0.4f;
+        move.scaleMultiplier = 0.01f;
+        move.deathDistance = 0.3f;
+        move.kids = kids;
+        move.deathTraps = new[] { Make("Socket", 5, 3), Make("Fire1", -5, 3), Make("Fire2", 5, -3) };
+        move.noSound = Make("NoSound");
+        level.AddComponent<AudioSource>();
+        var sleep = level.AddComponent<sleepScript>();
+        (sleep.kid1, sleep.sleep1, sleep.kid2, sleep.sleep2, sleep.kid3, sleep.sleep3) = (kids[0], 1, kids[1], 2, kids[2], 3);
+        Make("smile").AddComponent<Animator>();
+        var stairs = Make("Stairs", -5, -3);
+        Circle(stairs, 0.8f, true);
+        stairs.AddComponent<killZone>();
+    }
+
+    /// <summary>The tiles start on the left, their endpoints seven units to the right.</summary>
+    static void Tiles()
+    {
+        Frame(10);
+        var tiles = new GameObject[3];
+        var endpoints = new GameObject[3];
+        string[] numbers = { "3", "17", "20" };
+        for (int i = 0; i < 3; i++)
+        {
+            tiles[i] = Make("Tile" + numbers[i], -4, 2 - 2 * i);
+            Circle(tiles[i], 0.5f);
+            tiles[i].AddComponent<Drag>();
+            tiles[i].AddComponent<AudioSource>();
+            tiles[i].AddComponent<playSound>();
+            endpoints[i] = Make("Endpoint" + numbers[i], 3, 2 - 2 * i);
+        }
+        var sounds = new[] { Make("WinSound"), Make("LoseSound") };
+        foreach (var sound in sounds)
+        {
+            sound.AddComponent<AudioSource>();
+        }
+        Make("Animation").AddComponent<Animator>();
+        var level = Make("Level").AddComponent<level4Manager>();
+        level.maxDistanceAllowed = 0.5f;
+        (level.tile3, level.tile17, level.tile20) = (tiles[0], tiles[1], tiles[2]);
+        (level.endpoint3, level.endpoint17, level.endpoint20) = (endpoints[0], endpoints[1], endpoints[2]);
+        (level.winSound, level.loseSound) = (sounds[0], sounds[1]);
+    }
+
+    /// <summary>The face is an octagon of radius 3 round the origin; the pimple is an inactive template.</summary>
+    static void Pimples()
+    {
+        Frame(10);
+        Polygon(Make("Boy", 0, 0, 1), false, 3, 0, 2.1f, 2.1f, 0, 3, -2.1f, 2.1f, -3, 0, -2.1f, -2.1f, 0, -3, 2.1f, -2.1f);
+        Make("Braces").AddComponent<Animator>();
+        var prefab = Make("pimple");
+        prefab.tag = "pimple";
+        Circle(prefab, 1);
+        prefab.AddComponent<AudioSource>();
+        var pimple = prefab.AddComponent<pimple>();
+        (pimple.timeToSplash, pimple.minSize, pimple.maxSize, pimple.timeToDestroy) = (4, 0.2f, 1, 0.5f);
+        pimple.standardPuss = Make("StandardPuss");
+        pimple.standardPuss.AddComponent<ParticleSystem>();
+        pimple.emergencyPuss = Make("EmergencyPuss");
+        pimple.emergencyPuss.AddComponent<ParticleSystem>();
+        prefab.SetActive(false);
+        var level = Make("Level").AddComponent<level5manager>();
+        (level.winTime, level.spawnRateMin, level.spawnRateMax, level.pimplePrefab) = (1, 1, 2, prefab);
+    }
+
+    /// <summary>The four cards lie on each other in the middle; the Like and Nope buttons are below them.</summary>
+    static void Tinder()
+    {
+        Frame(15);
+        var level = Make("Level").AddComponent<level6manager>();
+        var screens = new[] { "LoseScreen", "OldLadyLoseScreen", "ZoidbergLoseScreen", "KnifeLoseScreen" }.Select(name =>
+        {
+            var image = Make(name).AddComponent<Image>();
+            image.enabled = false;
+            return image;
+        }).ToArray();
+        string[] names = { "Cutie", "Zoidberg", "KnifeLady", "OldLady" };
+        level.people = new GameObject[4];
+        for (int i = 0; i < 4; i++)
+        {
+            var card = level.people[i] = Make(names[i], 0, 0.38f);
+            Circle(card, 1.5f);
+            var drag = card.AddComponent<level6drag>();
+            (drag.maxRotation, drag.returnTime, drag.mustLike) = (20, 0.5f, i < 2);
+            (drag.cutie, drag.zoidberg, drag.knifeLady, drag.oldLady) = (i == 0, i == 1, i == 2, i == 3);
+            drag.like = Make("LikeStamp", 0, 0.38f, 0, card);
+            drag.like.AddComponent<SpriteRenderer>();
+            drag.nope = Make("NopeStamp", 0, 0.38f, 0, card);
+            drag.nope.AddComponent<SpriteRenderer>();
+            (drag.loseScreen, drag.oldLadyLoseScreen, drag.zoidbergLoseScreen, drag.knifeLoseScreen) = (screens[0], screens[1], screens[2], screens[3]);
+        }
+        foreach (var (name, x) in new[] { ("Like", 2.5f), ("Nope", -2.5f) })
+        {
+            var button = Make(name, x, -4);
+            Circle(button, 0.8f);
+            var press = button.AddComponent<level6button>();
+            (press.likeButton, press.level) = (name == "Like", level.gameObject);
+        }
+        Make("AnimateFrame", 0, 0, 0, Make("Animate")).AddComponent<Animator>();
+    }
+
     static void Death()
     {
         Frame(5);
@@ -76,6 +237,23 @@ public static class Scenes
         var typer = typed.AddComponent<autoType>();
         typer.letterPause = letterPause;
         typer.sound = new AudioClip { name = "Letter" };
+    }
+
+    static GameObject[] Many(string name, int count) => Enumerable.Range(0, count).Select(i => Make(name + i)).ToArray();
+
+    static void Circle(GameObject owner, float radius, bool trigger = false)
+    {
+        var circle = owner.AddComponent<CircleCollider2D>();
+        circle.radius = radius;
+        circle.isTrigger = trigger;
+    }
+
+    /// <summary>A polygon collider from x, y pairs round its object's position.</summary>
+    static void Polygon(GameObject owner, bool trigger, params float[] xy)
+    {
+        var polygon = owner.AddComponent<PolygonCollider2D>();
+        polygon.isTrigger = trigger;
+        polygon.points = Enumerable.Range(0, xy.Length / 2).Select(i => new Vector2(xy[2 * i], xy[2 * i + 1])).ToArray();
     }
 
     static GameObject Make(string name, float x = 0, float y = 0, float z = 0, GameObject parent = null)
