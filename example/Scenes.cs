@@ -17,12 +17,12 @@ public static class Scenes
         Engine.AddScene(4, "Tiles", Tiles);
         Engine.AddScene(5, "Pimples", Pimples);
         Engine.AddScene(6, "Tinder", Tinder);
-        Engine.AddScene(7, "Cups", () => Frame(15));
-        Engine.AddScene(8, "Lecture", () => Frame(12));
-        Engine.AddScene(9, "Wedding", () => Frame(15));
-        Engine.AddScene(10, "Coffee", () => Frame(10));
-        Engine.AddScene(11, "Midlife", () => Frame(12));
-        Engine.AddScene(12, "Pills", () => Frame(15));
+        Engine.AddScene(7, "Cups", Cups);
+        Engine.AddScene(8, "Lecture", Lecture);
+        Engine.AddScene(9, "Wedding", Wedding);
+        Engine.AddScene(10, "Coffee", Coffee);
+        Engine.AddScene(11, "Midlife", Midlife);
+        Engine.AddScene(12, "Pills", Pills);
         Engine.AddScene(13, "Death", Death);
         Engine.AddScene(14, "Credits", Credits);
     }
@@ -210,6 +210,161 @@ public static class Scenes
             (press.likeButton, press.level) = (name == "Like", level.gameObject);
         }
         Make("AnimateFrame", 0, 0, 0, Make("Animate")).AddComponent<Animator>();
+    }
+
+    /// <summary>The balls lie at the bottom, the table across the middle, the cups at the top.</summary>
+    static void Cups()
+    {
+        Frame(15);
+        var level = Make("Level").AddComponent<level7Manager>();
+        level.timeToWait = 1;
+        var cups = new GameObject[3];
+        for (int i = 0; i < 3; i++)
+        {
+            cups[i] = Make("Cup" + (i + 1), 3 * i - 3, 3);
+            Circle(cups[i], 0.6f, true);
+            cups[i].AddComponent<cupScript>();
+            var ball = Make("Ball" + (i + 1), 3 * i - 3, -4);
+            Circle(ball, 0.4f);
+            ball.AddComponent<Rigidbody2D>();
+            ball.AddComponent<SpringJoint2D>();
+            ball.AddComponent<physicsDrag>();
+            ball.AddComponent<AudioSource>();
+            ball.AddComponent<ballSound>();
+        }
+        (level.cup1, level.cup2, level.cup3) = (cups[0], cups[1], cups[2]);
+        Polygon(Make("Table", 0, -1), false, -6, -0.5f, 6, -0.5f, 6, 0.5f, -6, 0.5f);
+        var arrow = Make("Arrow", 0, -5.5f).AddComponent<AimingMove>();
+        (arrow.from, arrow.to, arrow.swingTime) = (new Vector2(-3, -5.5f), new Vector2(3, -5.5f), 1);
+    }
+
+    /// <summary>The notes hang ahead of the camera, three units apart along x.</summary>
+    static void Lecture()
+    {
+        Frame(12);
+        var move = Make("Level").AddComponent<cameraMove>();
+        (move.camera, move.timeToReachMaxSpeed, move.maxSpeed) = (GameObject.Find("MainCamera"), 2, 2);
+        var teacher = Make("Teacher", 4, 0);
+        teacher.AddComponent<AudioSource>();
+        teacher.AddComponent<talkerScript>();
+        Make("Student", -6, -3).AddComponent<headTurnScript>();
+        for (int i = 1; i <= 5; i++)
+        {
+            var note = Make("Note" + i, 1 + 3 * i, 2);
+            Circle(note, 0.5f);
+            note.AddComponent<Animator>();
+            note.AddComponent<Note>();
+        }
+    }
+
+    /// <summary>The slots are down the middle, the loose items on either side.</summary>
+    static void Wedding()
+    {
+        Frame(15);
+        var clothes = Make("Clothes").AddComponent<clothesManager>();
+        var slots = new[] { Make("TopPosition", 0, 2), Make("PantsPosition", 0, 0), Make("ShoesPosition", 0, -2) };
+        (clothes.topPosition, clothes.pantsPosition, clothes.shoesPosition) = (slots[0], slots[1], slots[2]);
+        Item("Suit", -5, 2, slots, true).isSuit = true;
+        Item("Hoodie", -5, -1, slots, false).isSuit = true;
+        Item("Pants", 5, 2, slots, true).isPants = true;
+        Item("Shoes", 5, -1, slots, true).isShoes = true;
+        foreach (var name in new[] { "AudioPaper", "AudioBump" })
+        {
+            Make(name).AddComponent<AudioSource>();
+        }
+        foreach (var name in new[] { "smile", "married", "Win" })
+        {
+            Make(name + "Frame", 0, 0, 0, Make(name)).AddComponent<Animator>();
+        }
+    }
+
+    static suitScript Item(string name, float x, float y, GameObject[] slots, bool necessary)
+    {
+        var item = Make(name, x, y);
+        item.AddComponent<SpriteRenderer>();
+        Circle(item, 0.8f);
+        var dressed = Make(name + "Dressed", 0, 2);
+        dressed.AddComponent<SpriteRenderer>();
+        if (name == "Suit")
+        {
+            Make("SuitTie", x, y, 0, item).AddComponent<SpriteRenderer>();
+            Make("SuitDressedTie", 0, 2, 0, dressed).AddComponent<SpriteRenderer>();
+        }
+        var suit = item.AddComponent<suitScript>();
+        (suit.topPosition, suit.pantsPosition, suit.shoesPosition, suit.dressedVersion, suit.isNecessary) = (slots[0], slots[1], slots[2], dressed, necessary);
+        return suit;
+    }
+
+    /// <summary>The mug is at the origin, the ingredients on the left.</summary>
+    static void Coffee()
+    {
+        Frame(10);
+        var mug = Make("Mug").AddComponent<mugManager>();
+        (mug.maxRightIngredients, mug.maxWrongIngredients) = (2, 0);
+        foreach (var name in new[] { "WinMain", "LoseMain" })
+        {
+            Make(name + "Frame", 0, 0, 0, Make(name)).AddComponent<Animator>();
+        }
+        string[] names = { "Coffee", "Milk", "Salt" };
+        for (int i = 0; i < 3; i++)
+        {
+            var ingredient = Make(names[i], -4, 3 - 3 * i);
+            Circle(ingredient, 0.5f);
+            var script = ingredient.AddComponent<ingredientScript>();
+            script.rightIngredient = i < 2;
+            script.cupIngredient = Make(names[i] + "InCup");
+            script.cupIngredient.AddComponent<SpriteRenderer>();
+        }
+    }
+
+    /// <summary>The items stand two units apart at height 2.2; the drop-off point rides below the camera's centre.</summary>
+    static void Midlife()
+    {
+        Frame(12);
+        var camera = GameObject.Find("MainCamera");
+        var move = Make("Level").AddComponent<cameraMoveMidlife>();
+        (move.camera, move.timeToReachMaxSpeed, move.maxSpeed) = (camera, 2, 1);
+        Make("dropOffPoint", 0, -3, 0, camera);
+        var items = Make("Items").AddComponent<level11Manager>();
+        (items.necessaryCount, items.numberOfItems) = (3, 5);
+        items.failText = Make("FailText");
+        items.failText.AddComponent<Image>();
+        items.winScreen = Make("WinScreen");
+        items.winScreen.AddComponent<Animator>();
+        for (int i = 1; i <= 5; i++)
+        {
+            var item = Make("Item" + i, 2 * i - 6, 2.2f);
+            item.AddComponent<SpriteRenderer>();
+            Circle(item, 0.5f);
+            item.AddComponent<Rigidbody2D>();
+            item.AddComponent<midlifeItemScript>().necessary = i % 2 == 1;
+        }
+    }
+
+    /// <summary>The pills lie in pairs above their boxes; grandpa stands between them.</summary>
+    static void Pills()
+    {
+        Frame(15);
+        var level = Make("Level").AddComponent<level13Controller>();
+        var boxes = new[] { ("green", "GreenBox"), ("red", "RedBox"), ("blue", "BlueBox") }.Select((color, i) =>
+        {
+            var box = Make(color.Item2, 4 * i - 4, -3);
+            Circle(box, 1, true);
+            var counter = box.AddComponent<pillCounter>();
+            (counter.boxColor, counter.pillCount) = (color.Item1, 2);
+            for (int n = 1; n <= 2; n++)
+            {
+                var pill = Make(color.Item1 + "Pill" + n, 4 * i - 5 + n * 0.7f, 2);
+                pill.tag = color.Item1;
+                Circle(pill, 0.3f);
+                pill.AddComponent<Drag>();
+            }
+            return box;
+        }).ToArray();
+        (level.greenBox, level.redBox, level.blueBox) = (boxes[0], boxes[1], boxes[2]);
+        var grandpa = Make("grandpa", 0, -1);
+        grandpa.AddComponent<grandpaScript>();
+        Make("grandpaFrame", 0, -1, 0, grandpa).AddComponent<Animator>();
     }
 
     static void Death()

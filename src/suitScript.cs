@@ -62,6 +62,7 @@ public class suitScript : MonoBehaviour {
         }
         else
         {
+             setDressed(false);
              GameObject.Find("AudioPaper").GetComponent<AudioSource>().pitch = Random.Range(0.8f, 1.2f);
              GameObject.Find("AudioPaper").GetComponent<AudioSource>().Play();
         }
