@@ -8,12 +8,6 @@ public class EarlyLevelTests
     /// <summary>Five clicks, each as the marker crosses the Swing's centre, and the time for the win.</summary>
     static readonly string[] FiveHits = new[] { "wait 1.5" }.Concat(Enumerable.Repeat(new[] { "click 0,0", "wait 0.98" }, 5).SelectMany(c => c)).Append("wait 1").ToArray();
 
-    static void AssertLost()
-    {
-        Assert.NotNull(GameObject.Find("LosePanel"));
-        Assert.Equal(0f, Time.timeScale);
-    }
-
     [Fact]
     public void BirthIsWonByFiveHitsAndFeedingLoads()
     {
@@ -30,7 +24,7 @@ public class EarlyLevelTests
         Assert.NotNull(GameObject.Find("HitPanel"));
 
         Game.Play(1, "wait 1.2", "click 0,0", "wait 9.4");
-        AssertLost();
+        Game.AssertLost();
     }
 
     [Fact]
@@ -46,9 +40,9 @@ public class EarlyLevelTests
     public void SwingsWithTooFewHitsLoseAtTheTimeout()
     {
         Game.Play(1, "wait 11.5");
-        AssertLost();
+        Game.AssertLost();
         Game.Play(2, "wait 1.5", "click 0,0", "wait 10");
-        AssertLost();
+        Game.AssertLost();
     }
 
     [Fact]
@@ -66,7 +60,7 @@ public class EarlyLevelTests
         var output = Game.Play(3, "wait 13");
 
         Assert.True(Game.InOrder(output, "[Animator] Kid1: dieElectricity", "[Animator] smile: lose", "[AudioSource] Level: Play", "[Animator] Kid2: dieFire", "[Animator] Kid3: dieFire"));
-        AssertLost();
+        Game.AssertLost();
     }
 
     [Fact]
@@ -96,7 +90,7 @@ public class EarlyLevelTests
         Game.Play(3, "wait 1.5", "drag Kid1 Stairs", "wait 0.6");
         Assert.Equal(1f, Time.timeScale);
         Game.Play(3, "wait 1.5", "drag Kid1 Stairs", "wait 0.8");
-        AssertLost();
+        Game.AssertLost();
     }
 
     [Fact]
@@ -114,7 +108,7 @@ public class EarlyLevelTests
         var output = Game.Play(4, "wait 1", "drag Tile3 Endpoint3", "drag Tile17 Endpoint17", "wait 11");
 
         Assert.True(Game.InOrder(output, "[AudioSource] LoseSound: Play", "[Animator] Animation: lose"));
-        AssertLost();
+        Game.AssertLost();
     }
 
     [Fact]
@@ -135,7 +129,7 @@ public class EarlyLevelTests
         var burst = output.IndexOf("[ParticleSystem] EmergencyPuss: Play");
         Assert.True(Game.InOrder(output, "[Animator] Braces: lose", "[ParticleSystem] EmergencyPuss: Play"));
         Assert.DoesNotContain("New timer", output.Substring(burst));
-        AssertLost();
+        Game.AssertLost();
     }
 
     [Fact]
@@ -162,11 +156,11 @@ public class EarlyLevelTests
     public void ATinderCardSwipedWrongLosesAndShowsItsImage()
     {
         Game.Play(6, "wait 1", "drag Cutie -5,0");
-        AssertLost();
+        Game.AssertLost();
         Assert.True(GameObject.Find("LoseScreen").GetComponent<Image>().enabled);
 
         Game.Play(6, "wait 1", "click Like", "wait 0.6", "click Like", "wait 0.6", "click Like");
-        AssertLost();
+        Game.AssertLost();
         Assert.True(GameObject.Find("KnifeLoseScreen").GetComponent<Image>().enabled);
         Assert.False(GameObject.Find("OldLadyLoseScreen").GetComponent<Image>().enabled);
     }
@@ -179,6 +173,6 @@ public class EarlyLevelTests
         Assert.DoesNotContain("People counter", output);
 
         Game.Play(6, "wait 16.5");
-        AssertLost();
+        Game.AssertLost();
     }
 }

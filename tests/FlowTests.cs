@@ -72,8 +72,7 @@ public class FlowTests
     public void DeathLosesAtTheTimeoutShowsTheEndAndRollsTheCreditsFiveRealSecondsLater()
     {
         Game.Play(13, "wait 6.5");
-        Assert.NotNull(GameObject.Find("LosePanel"));
-        Assert.Equal(0f, Time.timeScale);
+        Game.AssertLost();
         Assert.True(GameObject.Find("End").GetComponent<Image>().enabled);
 
         Assert.Equal(13, Application.loadedLevel);

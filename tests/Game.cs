@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using UnityEngine;
 using Xunit;
 
 // The engine stand-in and the game's events are static: one test at a time.
@@ -38,5 +39,12 @@ static class Game
             at += text.Length;
         }
         return true;
+    }
+
+    /// <summary>The lose panel shows and time is frozen.</summary>
+    public static void AssertLost()
+    {
+        Assert.NotNull(GameObject.Find("LosePanel"));
+        Assert.Equal(0f, Time.timeScale);
     }
 }

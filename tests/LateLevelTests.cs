@@ -4,12 +4,6 @@ using Xunit;
 
 public class LateLevelTests
 {
-    static void AssertLost()
-    {
-        Assert.NotNull(GameObject.Find("LosePanel"));
-        Assert.Equal(0f, Time.timeScale);
-    }
-
     static bool Shown(string name) => GameObject.Find(name).GetComponent<Renderer>().enabled;
 
     [Fact]
@@ -30,7 +24,7 @@ public class LateLevelTests
     public void CupsWithOneEmptyAtTheTimeoutLose()
     {
         Game.Play(7, "wait 1", "drag Ball1 Cup1", "drag Ball2 Cup2", "wait 15");
-        AssertLost();
+        Game.AssertLost();
     }
 
     [Fact]
@@ -43,7 +37,7 @@ public class LateLevelTests
 
         GameObject.Find("Cup2").transform.rotation = Quaternion.Euler(0, 0, -81);
         Engine.Frame(new Vector3(), false);
-        AssertLost();
+        Game.AssertLost();
     }
 
     [Fact]
@@ -72,7 +66,7 @@ public class LateLevelTests
         Assert.True(Game.InOrder(output, "[AudioSource] Teacher: Play", "Event triggered: OnPlayerLost", "[AudioSource] Teacher: Stop"));
         var camera = GameObject.Find("MainCamera").transform.position.x;
         Assert.InRange(camera - GameObject.Find("Note1").transform.position.x, 8f, 8.1f);
-        AssertLost();
+        Game.AssertLost();
     }
 
     [Fact]
@@ -111,7 +105,7 @@ public class LateLevelTests
         var output = Game.Play(9, "wait 1", "drag Hoodie TopPosition", "drag Pants PantsPosition", "drag Shoes ShoesPosition", "wait 16");
 
         Assert.Contains("[Animator] smileFrame: lose", output);
-        AssertLost();
+        Game.AssertLost();
     }
 
     [Fact]
@@ -153,7 +147,7 @@ public class LateLevelTests
         var output = Game.Play(10, "wait 1", "drag Coffee Mug", "drag Milk Mug", "drag Salt 1,1", "wait 11");
 
         Assert.True(Game.InOrder(output, "Edible: False", "[Animator] LoseMainFrame: play", "Event triggered: OnPlayerLost"));
-        AssertLost();
+        Game.AssertLost();
     }
 
     [Fact]
@@ -181,10 +175,10 @@ public class LateLevelTests
     public void MidlifeWithAnUnneededItemOrTooFewLoses()
     {
         Assert.Contains("Wrong pickup", Game.Play(11, "wait 1", "drag Item1 dropOffPoint", "drag Item2 dropOffPoint", "drag Item3 dropOffPoint", "drag Item5 dropOffPoint", "wait 12"));
-        AssertLost();
+        Game.AssertLost();
 
         Game.Play(11, "wait 1", "drag Item1 dropOffPoint", "drag Item3 dropOffPoint", "wait 12");
-        AssertLost();
+        Game.AssertLost();
     }
 
     [Fact]
@@ -214,7 +208,7 @@ public class LateLevelTests
     public void PillsWithABoxShortLoseAtTheTimeout()
     {
         Game.Play(12, "wait 1", "drag greenPill1 GreenBox", "drag greenPill2 GreenBox", "drag redPill1 RedBox", "drag redPill2 RedBox", "drag bluePill1 BlueBox", "wait 15");
-        AssertLost();
+        Game.AssertLost();
     }
 
     [Fact]
