@@ -20,6 +20,7 @@ public class Note : MonoBehaviour {
             if(transform.position.x < camera.position.x - 8f)
             {
                 Events.OnPlayerLost();
+                active = false;
             }
         }
 	}
@@ -29,6 +30,6 @@ public class Note : MonoBehaviour {
         GetComponent<Animator>().SetTrigger("finished");
         // Clearing active stops the miss check once the note is clicked.
         active = false;
-        Destroy(this, 1f);
+        Destroy(gameObject, 1f);
     }
 }

@@ -12,10 +12,11 @@ public class cupScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         // eulerAngles.z is in 0..360. A value from 80 to 280 means the cup has tipped past upright
-        // by 80 degrees or more, which loses the round.
+        // by 80 degrees or more, which loses the round once: the check stops with it.
         if (transform.rotation.eulerAngles.z <= 280f && transform.rotation.eulerAngles.z >= 80f)
         {
             Events.OnPlayerLost();
+            enabled = false;
         }
 	}
 

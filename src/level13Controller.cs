@@ -34,9 +34,11 @@ public class level13Controller : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // This fires every frame while all boxes are full, so win is queued repeatedly.
+        // The first frame with all boxes full queues the win; disabling stops this check and the
+        // time-out one, while the queued win still runs.
         if (green.isFull() && red.isFull() && blue.isFull())
         {
+            enabled = false;
             Invoke("win", 1f);
             GameObject.Find("grandpa").GetComponentInChildren<Animator>().SetTrigger("finished");
         }

@@ -46,17 +46,26 @@ public class level6drag : MonoBehaviour
 
     void OnMouseDown()
     {
+        // A decided card slides off and is not judged again.
+        if (!active)
+        {
+            return;
+        }
         distance = Vector3.Distance(transform.position, cam.position);
         Ray RayOrigin = Camera.main.ScreenPointToRay(Input.mousePosition);
         // Stores the grab point so the card moves relative to where it was picked up instead of
         // snapping its centre to the cursor.
-        tempDiff = RayOrigin.GetPoint(distance);
+        tempDiff = RayOrigin.GetPoint(distance) - transform.position;
         dragging = true;
         timer = returnTime;
     }
 
     void OnMouseUp()
     {
+        if (!active)
+        {
+            return;
+        }
         dragging = false;
         checkPosition();
     }
@@ -130,7 +139,7 @@ public class level6drag : MonoBehaviour
     void checkPosition()
     {
         tempPosition = transform.position;
-        timer = returnTime;
+        timer = 1f;
         // A release between -3 and 3 leaves the card active, so it springs back to the centre.
         if (tempPosition.x > 3f)
         {
@@ -191,7 +200,7 @@ public class level6drag : MonoBehaviour
         {
             Ray RayOrigin = Camera.main.ScreenPointToRay(Input.mousePosition);
             Vector3 MousePos = RayOrigin.GetPoint(distance);
-            transform.position = MousePos - tempDiff + new Vector3(0, 0.38f, 0);
+            transform.position = MousePos - tempDiff;
         }
         else
         {
@@ -200,7 +209,7 @@ public class level6drag : MonoBehaviour
             timer -= Time.deltaTime / returnTime;
             if (active)
             {
-                // Active cards return to (0, 0.38), the same height offset used while dragging.
+                // Active cards return to their rest point (0, 0.38).
                 transform.position = new Vector3(Mathf.SmoothStep(0f, tempPosition.x, timer), Mathf.SmoothStep(0.38f, tempPosition.y, timer), 0);
             }
             else

@@ -37,6 +37,11 @@ public class mamicaManager : MonoBehaviour
     void SwingHit()
     {
 
+        // Swings after the win are not counted.
+        if (hits >= maxHits)
+        {
+            return;
+        }
         hits++;
         Debug.Log("HITS: " + hits);
         if (hits >= maxHits)
@@ -76,6 +81,8 @@ public class mamicaManager : MonoBehaviour
             baby.GetComponent<Animator>().SetTrigger("finished");
             GameObject.Find("Audio").GetComponent<AudioSource>().Play();
             Invoke("Win", 1.5f);
+            // Disabling drops the time-out handler, so the win is queued once.
+            enabled = false;
         }
     }
 

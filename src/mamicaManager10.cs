@@ -40,6 +40,11 @@ public class mamicaManager10 : MonoBehaviour
 
     void SwingHit()
     {
+        // Swings after the win are not counted.
+        if (hits >= maxHits)
+        {
+            return;
+        }
         GameObject.Find("BabyCry").GetComponent<AudioSource>().pitch = Random.Range(0.8f, 1.2f);
         GameObject.Find("BabyCry").GetComponent<AudioSource>().Play();
 
@@ -81,6 +86,8 @@ public class mamicaManager10 : MonoBehaviour
         else
         {
             Invoke("Win", 1.5f);
+            // Disabling drops the time-out handler, so the win is queued once.
+            enabled = false;
         }
     }
 

@@ -21,6 +21,8 @@ public class moveKid : MonoBehaviour
 
     bool playedSound;
 
+    bool lost;
+
     #region event handling
     private void OnEnable()
     {
@@ -84,9 +86,13 @@ public class moveKid : MonoBehaviour
                     GameObject.Find("smile").GetComponent<Animator>().SetTrigger("lose");
 
                     playSoundOnce();
-                    // Runs every frame while the kid is in range, so the loss is queued
-                    // repeatedly; playSoundOnce keeps the sound from repeating.
-                    Invoke("loseGame", 1f);
+                    // Runs every frame while the kid is in range; only the first kid to reach
+                    // its trap queues the loss.
+                    if (!lost)
+                    {
+                        lost = true;
+                        Invoke("loseGame", 1f);
+                    }
                 }
             }
         }
