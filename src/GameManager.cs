@@ -88,10 +88,10 @@ public class GameManager : MonoBehaviour
 
         countDownBar.anchoredPosition = new Vector2(countDownMultiplier * timer - countDownDiff, 0);
 
-        // This keeps firing every frame after the timer passes zero, so timeOut handlers run
-        // repeatedly until something stops time or the scene changes.
+        // The time-out fires once, when the timer passes zero; the countdown stops with it.
         if (timer < 0)
         {
+            gameStarted = false;
             Events.OnTimeOut();
         }
     }

@@ -9,12 +9,13 @@ public class EarlyLevelTests
     static readonly string[] FiveHits = new[] { "wait 1.5" }.Concat(Enumerable.Repeat(new[] { "click 0,0", "wait 0.98" }, 5).SelectMany(c => c)).Append("wait 1").ToArray();
 
     [Fact]
-    public void BirthIsWonByFiveHitsAndFeedingLoads()
+    public void BirthIsWonByFiveHitsASixthIsNotCountedAndFeedingLoads()
     {
-        var output = Game.Play(1, FiveHits);
+        var output = Game.Play(1, FiveHits.SkipLast(1).Append("click 0,0").Append("wait 1").ToArray());
 
         Assert.True(Game.InOrder(output, "[AudioSource] BabyCry: Play", "HITS: 1", "[Animator] Baby1: jump", "HITS: 5", "[Animator] Baby5: jump", "[scene] 2 Feeding"));
         Assert.Equal(2, Application.loadedLevel);
+        Assert.DoesNotContain("HITS: 6", output);
     }
 
     [Fact]
@@ -60,6 +61,7 @@ public class EarlyLevelTests
         var output = Game.Play(3, "wait 13");
 
         Assert.True(Game.InOrder(output, "[Animator] Kid1: dieElectricity", "[Animator] smile: lose", "[AudioSource] Level: Play", "[Animator] Kid2: dieFire", "[Animator] Kid3: dieFire"));
+        Assert.Equal(1, output.Split("Event triggered: OnPlayerLost").Length - 1);
         Game.AssertLost();
     }
 
@@ -129,6 +131,7 @@ public class EarlyLevelTests
         var burst = output.IndexOf("[ParticleSystem] EmergencyPuss: Play");
         Assert.True(Game.InOrder(output, "[Animator] Braces: lose", "[ParticleSystem] EmergencyPuss: Play"));
         Assert.DoesNotContain("New timer", output.Substring(burst));
+        Assert.Equal(2, output.Split("[ParticleSystem] EmergencyPuss: Play").Length - 1);
         Game.AssertLost();
     }
 
@@ -166,8 +169,12 @@ public class EarlyLevelTests
     }
 
     [Fact]
-    public void ATinderCardReleasedInTheMiddleSpringsBackAndTheTimeoutLoses()
+    public void ATinderCardIsJudgedOnceAndOneReleasedInTheMiddleEasesBackUntilTheTimeoutLoses()
     {
+        Assert.Equal(1, Game.Play(6, "wait 1", "drag Cutie 5,0", "click Cutie").Split("People counter").Length - 1);
+
+        Game.Play(6, "wait 1", "drag Cutie 2,0");
+        Assert.InRange(GameObject.Find("Cutie").transform.position.x, 1.9f, 2f);
         var output = Game.Play(6, "wait 1", "drag Cutie 2,0", "wait 1");
         Assert.Equal(0f, GameObject.Find("Cutie").transform.position.x, 3);
         Assert.DoesNotContain("People counter", output);

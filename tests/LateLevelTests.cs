@@ -36,8 +36,14 @@ public class LateLevelTests
         Assert.Equal(1f, Time.timeScale);
 
         GameObject.Find("Cup2").transform.rotation = Quaternion.Euler(0, 0, -81);
+        int lost = 0;
+        Events.LevelAction count = () => lost++;
+        Events.playerLost += count;
         Engine.Frame(new Vector3(), false);
+        Engine.Frame(new Vector3(), false);
+        Events.playerLost -= count;
         Game.AssertLost();
+        Assert.Equal(1, lost);
     }
 
     [Fact]
@@ -66,6 +72,7 @@ public class LateLevelTests
         Assert.True(Game.InOrder(output, "[AudioSource] Teacher: Play", "Event triggered: OnPlayerLost", "[AudioSource] Teacher: Stop"));
         var camera = GameObject.Find("MainCamera").transform.position.x;
         Assert.InRange(camera - GameObject.Find("Note1").transform.position.x, 8f, 8.1f);
+        Assert.Equal(1, output.Split("Event triggered: OnPlayerLost").Length - 1);
         Game.AssertLost();
     }
 
@@ -202,6 +209,7 @@ public class LateLevelTests
         var output = Game.Play(12, "wait 1", "drag greenPill1 GreenBox", "drag greenPill2 GreenBox", "drag redPill1 RedBox", "drag redPill2 RedBox", "drag bluePill1 BlueBox", "drag bluePill2 BlueBox", "wait 1.1");
 
         Assert.True(Game.InOrder(output, "[Animator] grandpaFrame: finished", "Event triggered: OnPlayerWon", "[scene] 13 Death"));
+        Assert.Equal(1, output.Split("[Animator] grandpaFrame: finished").Length - 1);
     }
 
     [Fact]
