@@ -19,7 +19,7 @@ public class FlowTests
         Assert.InRange(GameObject.Find("CountDownBar").GetComponent<RectTransform>().anchoredPosition.x, -410f, -390f);
         Assert.DoesNotContain("OnTimeOut", output);
 
-        Assert.Contains("Event triggered: OnTimeOut", Game.Play(null, "wait 11.1"));
+        Assert.Equal(1, Game.Play(null, "wait 11.1").Split("Event triggered: OnTimeOut").Length - 1);
     }
 
     [Fact]
