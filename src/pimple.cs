@@ -48,7 +48,7 @@ public class pimple : MonoBehaviour
                 // Stops the level from spawning more pimples while the loss plays out.
                 GameObject.Find("Level").SendMessage("gameStop");
                 Invoke("loseGame", 1.5f);
-                // A burst pimple bursts once and can no longer be popped; the queued loss still runs.
+                // A burst pimple stops here and can no longer be popped; the queued loss still runs.
                 enabled = false;
             }
         }
