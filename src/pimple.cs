@@ -56,7 +56,7 @@ public class pimple : MonoBehaviour
         {
             timer -= Time.deltaTime;
             // After a pop, timer counts down from timeToDestroy and the scale shrinks toward 0.
-            scale = Mathf.Lerp(0f, maxSize, timer / timeToSplash);
+            scale = Mathf.Lerp(0f, maxSize, timer / timeToDestroy);
 
             transform.localScale = new Vector3(scale, scale, 1);
 
